@@ -1,0 +1,15 @@
+#pragma warning disable 1591
+
+namespace FenvaTix.App.Student {
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.99.67")]
+	public partial class Resource {
+		public partial class Color {
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			private Color() {
+			}
+		}
+	}
+}
+#pragma warning restore 1591
