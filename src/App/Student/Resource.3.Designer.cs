@@ -2,7 +2,6 @@
 
 namespace FenvaTix.App.Student
 {
-	[System.CodeDom.Compiler.GeneratedCode("Xamarin.Android.Build.Tasks", "13.1.99.67")]
 	public partial class Resource {
 		
 		public partial class Style
