@@ -69,6 +69,7 @@ public class AppTests
     [Fact]
     public void StartShowsTheTranslatedLoginPageAndRegistersPush()
     {
+        OneSignal.Initialize(""); // forgets an earlier test's start
         var page = StartOnLoginPage(out _);
 
         Assert.IsType<NavigationPage>(Application.Current!.Windows[0].Page);
